@@ -139,6 +139,7 @@ public static class Cena
     static void Mostrar(string[] nomes)
     {
         if (nomes.Length == 0) Console.WriteLine(string.Join(" ", Engine.Scene.Where(o => o.activeSelf).Select(o => o.name)));
+        if (nomes.Length == 0 && Engine.Labels.Count > 0) Console.WriteLine("drawn: " + string.Join(" | ", Engine.Labels));
         foreach (string nome in nomes)
         {
             GameObject objeto = Procurar(nome);

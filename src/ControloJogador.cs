@@ -470,13 +470,6 @@ public class ControloJogador : MonoBehaviour
 
 
         ContagemFPS_Total++;
-        // ContagemFPS_Total is raised before this tick is classified, so the shown percentage
-        // treats the current tick as slow. Example: after 9 fast ticks, the 10th gives (10 −
-        // 9)/10·100 = 10% even if the 10th is fast. Total is at least 1 here, so there is no
-        // division by zero.
-        IndiceDePerfornance = (ContagemFPS_Total - ContagemFPS_Rapido) / ContagemFPS_Total * 100;
-        // "0." rounds to a whole percent, e.g. 33.3 shows as 33.
-        IndiceDePerfornance_txt.text = IndiceDePerfornance.ToString("0.") + "% do percurso lento";
 
 
         // The check runs on the smoothed fps, not the last frame alone.
@@ -492,6 +485,11 @@ public class ControloJogador : MonoBehaviour
           AvisoDeLentidao.SetActive(false);
           ContagemFPS_Rapido++;
         }
+        // The current tick is classified first, so it counts as slow or fast. Total is at least 1
+        // here, so there is no division by zero.
+        IndiceDePerfornance = (ContagemFPS_Total - ContagemFPS_Rapido) / ContagemFPS_Total * 100;
+        // "0." rounds to a whole percent, e.g. 33.3 shows as 33.
+        IndiceDePerfornance_txt.text = IndiceDePerfornance.ToString("0.") + "% do percurso lento";
 
       }
 
@@ -743,7 +741,6 @@ public class ControloJogador : MonoBehaviour
     if (Input.GetKey("4"))
     {
 
-      // LowRes turns off both water objects, not just the high-res one.
       numAmbiente = "LowRes";
       BotaoHighRes.SetActive(false);
       BotaoLowRes.SetActive(true);
@@ -754,7 +751,7 @@ public class ControloJogador : MonoBehaviour
       Luz_LowRes.SetActive(true);
       Luz_HighRes.SetActive(false);
 
-      Agua_LowRes.SetActive(false);
+      Agua_LowRes.SetActive(true);
       Agua_HighRes.SetActive(false);
 
 

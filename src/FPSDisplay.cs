@@ -34,6 +34,7 @@ public class FPSDisplay : MonoBehaviour
         // Before the first sample deltaTime is 0, so fps is infinity.
         float fps = 1.0f / deltaTime;
         string text = string.Format("{0:0.0} ms {1:0.} fps)", msec, fps);
+        GUI.Label(rect, text, style);
 
         if (fps < 5)
         {

@@ -89,7 +89,7 @@ public class JogoTests
         string saida = Correr("wait 0.6");
         Assert.True(pedido.Wait(1000));
         Assert.Equal("/save_player_data.php?fich=" + jogador.nomeFicheiroData
-            + "&segundos=1Segundos-100%25Lento-Nivel1-Avatar2-HighRes&performance=&nivel=&avatar=&percentagem=", pedido.Result);
+            + "&segundos=1Segundos-0%25Lento-Nivel1-Avatar2-HighRes&performance=&nivel=&avatar=&percentagem=", pedido.Result);
         Assert.DoesNotContain("error", saida);
 
         servidor.Stop();
@@ -111,7 +111,7 @@ public class JogoTests
     {
         Correr("fps 5", "wait 6.5");
         Desligados("AvisoDeLentidao");
-        Assert.Equal("17% do percurso lento", Texto("IndiceDePerfornance_txt"));
+        Assert.Equal("0% do percurso lento", Texto("IndiceDePerfornance_txt"));
 
         Correr("wait 1");
         Ligados("AvisoDeLentidao");
@@ -128,9 +128,9 @@ public class JogoTests
         Jogador().contaNivelJogo = 8;
 
         string saida = Correr("wait 5");
-        Assert.Equal("33% do percurso lento", Texto("IndiceDePerfornance_txt"));
+        Assert.Equal("0% do percurso lento", Texto("IndiceDePerfornance_txt"));
         Desligados("AvisoDeLentidao");
-        Assert.Equal(5, Regex.Matches(saida, "segundos=3Segundos-33%25Lento-Nivel8-").Count);
+        Assert.Equal(5, Regex.Matches(saida, "segundos=3Segundos-0%25Lento-Nivel8-").Count);
     }
 
     [Fact]
@@ -174,7 +174,7 @@ public class JogoTests
         Assert.Equal(123, Obj("primeiraPessoa").transform.position.z);
 
         string saida = Correr("touch Lirio_1", "wait 1");
-        Assert.Contains("segundos=4Segundos-25%25Lento-Nivel2-Avatar1-HighRes", saida);
+        Assert.Contains("segundos=4Segundos-0%25Lento-Nivel2-Avatar1-HighRes", saida);
 
         Correr("press 3");
         Ligados("terceiraPessoa1", "terceiraPessoaCam1");
@@ -188,8 +188,8 @@ public class JogoTests
     public void Qualidade_Teclas4E5EOBotaoComutam()
     {
         Correr("wait 0.1", "press 4");
-        Ligados("BotaoLowRes", "Terreno_LowRes", "Luz_LowRes");
-        Desligados("BotaoHighRes", "Terreno_HighRes", "Luz_HighRes", "Agua_HighRes", "Agua_LowRes");
+        Ligados("BotaoLowRes", "Terreno_LowRes", "Luz_LowRes", "Agua_LowRes");
+        Desligados("BotaoHighRes", "Terreno_HighRes", "Luz_HighRes", "Agua_HighRes");
         Assert.Equal("LowRes", Jogador().numAmbiente);
 
         Correr("release 4", "press 5");
@@ -264,6 +264,7 @@ public class JogoTests
         string saida = Correr("wait 1");
         Assert.DoesNotContain("FPS BAIXO", saida);
         Assert.Contains("FPS ALTO", saida);
+        Assert.Matches(@"^3[.,]3 ms 300 fps\)$", Assert.Single(Engine.Labels));
 
         saida = Correr("fps 1", "wait 3");
         Assert.EndsWith("FPS BAIXO", saida.Trim());

@@ -14,6 +14,9 @@ namespace UnityEngine
 
         public static IReadOnlyList<GameObject> Scene { get { return scene; } }
 
+        // The texts drawn by GUI.Label in the last frame; nothing is rendered.
+        public static IReadOnlyList<string> Labels { get { return GUI.labels; } }
+
         // Set by Application.Quit; the host ends the run when it sees it.
         public static bool HasQuit { get; internal set; }
 
@@ -27,6 +30,7 @@ namespace UnityEngine
             Input.up.Clear();
             Input.pressed.Clear();
             Input.released.Clear();
+            GUI.labels.Clear();
             HasQuit = false;
         }
 
@@ -59,6 +63,7 @@ namespace UnityEngine
                 }
                 if (Live(behaviour)) Send(behaviour, "Update");
             }
+            GUI.labels.Clear();
             foreach (MonoBehaviour behaviour in Behaviours(scene))
             {
                 if (Live(behaviour)) Send(behaviour, "OnGUI");
@@ -150,6 +155,16 @@ namespace UnityEngine
         static string Name(KeyCode key)
         {
             return key.ToString().ToLowerInvariant();
+        }
+    }
+
+    public static class GUI
+    {
+        internal static readonly List<string> labels = new List<string>();
+
+        public static void Label(Rect position, string text, GUIStyle style)
+        {
+            labels.Add(text);
         }
     }
 
