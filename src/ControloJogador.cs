@@ -1098,14 +1098,14 @@ public class ControloJogador : MonoBehaviour
 
         if (tag_avatar_2.activeSelf == true)
         {
-          Transform myTransform1 = tag_avatar_2.gameObject.GetComponent<Transform>();
-          myTransform1.position = new Vector3(111, 60, 123); // reposicao de avatar
+          Transform myTransform2 = tag_avatar_2.gameObject.GetComponent<Transform>();
+          myTransform2.position = new Vector3(111, 60, 123); // reposicao de avatar
         }
 
         if (tag_avatar_3.activeSelf == true)
         {
-          Transform myTransform1 = tag_avatar_3.gameObject.GetComponent<Transform>();
-          myTransform1.position = new Vector3(111, 60, 123); // reposicao de avatar
+          Transform myTransform3 = tag_avatar_3.gameObject.GetComponent<Transform>();
+          myTransform3.position = new Vector3(111, 60, 123); // reposicao de avatar
         }
 
         TelaParaquedas.SetActive(true);
