@@ -5,9 +5,7 @@ using UnityEngine;
 /// </summary>
 public class MudarControladorDeAvatar : MonoBehaviour {
 
-    /// <summary>
-    /// All five references must be assigned, or a key press throws.
-    /// </summary>
+    // All five references must be assigned, or a key press throws.
     public GameObject primeiraPessoa;
     public GameObject terceiraPessoa;
     public GameObject terceiraPessoaCam;

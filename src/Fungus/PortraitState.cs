@@ -9,9 +9,7 @@ namespace Fungus
 	 */
 	public struct PortraitState
 	{
-		/// <summary>
-		/// As a struct it is copied on assignment, so changes to a copy are not seen elsewhere.
-		/// </summary>
+		// As a struct it is copied on assignment, so changes to a copy are not seen elsewhere.
 		public bool onScreen;
 		public bool dimmed;
 		public DisplayType display;

@@ -5,10 +5,8 @@ namespace Fungus
 	 */
 	public enum CompareOperator
 	{
-		/// <summary>
-		/// Unity stores enum fields by number, so reordering or inserting members changes values
-		/// already saved.
-		/// </summary>
+		// Unity stores enum fields by number, so reordering or inserting members changes values
+		// already saved.
 		Equals,
 		NotEquals,
 		LessThan,
